@@ -23,7 +23,7 @@ public class rotatecam : MonoBehaviour {
 		disableAll();
 		// GetInt returns 0 when the key is missing, so a first run shows car 0. The saved value
 		// must be a valid index into cars.
-		currentcar = PlayerPrefs.GetInt("current");
+		currentcar = PlayerPrefs.GetInt("car");
 		cars[currentcar].SetActive(true);
 		target = cars[currentcar].transform;
 		Price.text = "1000";

@@ -18,7 +18,7 @@ namespace UnityEngine {
 	public class Component : Object {
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
-		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
+		public override string name { get { return gameObject.name; } }
 
 		public T GetComponent<T> () {
 			return gameObject.GetComponent<T> ();

@@ -3,7 +3,6 @@
 // is computed by the scripts in src/.
 using System;
 using UnityEngine;
-using UnityEngine.UI;
 
 public class Program {
 

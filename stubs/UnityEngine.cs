@@ -347,7 +347,6 @@ namespace UnityEngine {
 			objects.Clear ();
 			routines.Clear ();
 			Time.timeScale = 1;
-			Input.mouseReleased = false;
 		}
 
 		static List<MonoBehaviour> Live () {

@@ -50,7 +50,7 @@ public class DistanceCalLap : MonoBehaviour {
 		if (temp > 0) {
 			
 			// Shown divided by 1000 to one decimal, e.g. 2345 becomes 2.3.
-			this.Distance.text = Math.Round (this.temp, 1).ToString () + "Km/h";
+			this.Distance.text = Math.Round (this.temp, 1).ToString () + "Km";
 			
 		} else {
 			this.Distance.enabled = false;

@@ -117,8 +117,8 @@ public class LapManager : MonoBehaviour
 					// roundedTimer is read from this object's CountDownTimer, while the displayed
 					// text comes from the player's.
 					int b = GetComponent<CountDownTimer> ().roundedTimer;
-					// A value above 150 increments "Unlocked" by one. Every qualifying finish
-					// increments it again, so repeated finishes keep raising it.
+					// A value above 150 increments "Unlocked" by one. A later finish raises it only
+					// when the stored best was not yet above 150, so each level unlocks once.
 					if (b > 150) {
 						
 						int k = 0;
@@ -141,7 +141,7 @@ public class LapManager : MonoBehaviour
 						besttime.enabled = true;
 						besttime.text = player.GetComponent<CountDownTimer> ().current;
 
-						if (b > 150) {
+						if (b > 150 && best <= 150) {
 							
 							int j = PlayerPrefs.GetInt ("Unlocked");
 							print (j);
@@ -190,7 +190,7 @@ public class LapManager : MonoBehaviour
 					if (best <= b) {
 						besttime.enabled = true;
 						besttime.text = player.GetComponent<CountDownTimer> ().current;
-						if (b > 120) {
+						if (b > 120 && best <= 120) {
 							
 							int k = PlayerPrefs.GetInt ("Unlocked");
 							k++;
@@ -237,7 +237,7 @@ public class LapManager : MonoBehaviour
 					if (best <= b) {
 						besttime.enabled = true;
 						besttime.text = player.GetComponent<CountDownTimer> ().current;
-						if (b > 100) {
+						if (b > 100 && best <= 100) {
 							
 							int k = PlayerPrefs.GetInt ("Unlocked");
 							k++;
@@ -286,7 +286,7 @@ public class LapManager : MonoBehaviour
 					if (best <= b) {
 						besttime.enabled = true;
 						besttime.text = player.GetComponent<CountDownTimer> ().current;
-						if (b > 140) {
+						if (b > 140 && best <= 140) {
 							
 							int k = PlayerPrefs.GetInt ("Unlocked");
 							k++;
@@ -336,7 +336,7 @@ public class LapManager : MonoBehaviour
 					if (best <= b) {
 						besttime.enabled = true;
 						besttime.text = player.GetComponent<CountDownTimer> ().current;
-						if (b > 100) {
+						if (b > 100 && best <= 100) {
 							
 							int k = PlayerPrefs.GetInt ("Unlocked");
 							k++;
@@ -386,7 +386,7 @@ public class LapManager : MonoBehaviour
 					if (best <= b) {
 						besttime.enabled = true;
 						besttime.text = player.GetComponent<CountDownTimer> ().current;
-						if (b > 130) {
+						if (b > 130 && best <= 130) {
 							
 							int k = PlayerPrefs.GetInt ("Unlocked");
 							k++;
@@ -437,7 +437,7 @@ public class LapManager : MonoBehaviour
 					if (best <= b) {
 						besttime.enabled = true;
 						besttime.text = player.GetComponent<CountDownTimer> ().current;
-						if (b > 30) {
+						if (b > 30 && best <= 30) {
 							
 							int k = PlayerPrefs.GetInt ("Unlocked");
 							k++;
@@ -485,7 +485,7 @@ public class LapManager : MonoBehaviour
 					if (best <= b) {
 						besttime.enabled = true;
 						besttime.text = player.GetComponent<CountDownTimer> ().current;
-						if (b > 35) {
+						if (b > 35 && best <= 35) {
 							
 							int k = PlayerPrefs.GetInt ("Unlocked");
 							k++;
@@ -533,7 +533,7 @@ public class LapManager : MonoBehaviour
 					if (best <= b) {
 						besttime.enabled = true;
 						besttime.text = player.GetComponent<CountDownTimer> ().current;
-						if (b > 30) {
+						if (b > 30 && best <= 30) {
 							
 							int k = PlayerPrefs.GetInt ("Unlocked");
 							k++;
@@ -579,7 +579,7 @@ public class LapManager : MonoBehaviour
 					if (best <= b) {
 						besttime.enabled = true;
 						besttime.text = player.GetComponent<CountDownTimer> ().current;
-						if (b > 25) {
+						if (b > 25 && best <= 25) {
 							
 							int k = PlayerPrefs.GetInt ("Unlocked");
 							k++;

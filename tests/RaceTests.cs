@@ -161,6 +161,8 @@ public class RaceTests : Fresh {
 		Assert.Equal (threshold + 1, PlayerPrefs.GetInt ("besttime" + level));
 		Assert.Equal (1, PlayerPrefs.GetInt ("Unlocked"));
 		Assert.Equal (4000, PlayerPrefs.GetInt ("Moneys"));
+		Finish (level, threshold + 2);
+		Assert.Equal (1, PlayerPrefs.GetInt ("Unlocked"));
 	}
 
 	[Fact]
@@ -220,7 +222,7 @@ public class RaceTests : Fresh {
 		Assert.Equal (1800f, distance.totaldistance);
 		car.position = new Vector3 (0, 0, 120);
 		Engine.Frame (0.5f);
-		Assert.Equal ("0.3Km/h", game.Distance.text);
+		Assert.Equal ("0.3Km", game.Distance.text);
 		car.position = new Vector3 (0, 30, 300);
 		Engine.Frame (0.5f);
 		car.position = new Vector3 (150, 0, 290);

@@ -29,7 +29,7 @@ public class btnclick: MonoBehaviour
 			// Screens 1 to 10 map to scenes Level1 to Level10. Any other number does nothing.
 			if(sW.currentScreenNum == 1)
 			{
-				AsyncOperation tranform = Application.LoadLevelAsync("Level1");
+				Application.LoadLevelAsync("Level1");
 				loading.SetActive(true);
 				print("unlocked:" +tM.unlockedLevels);
 				PlayerPrefs.SetInt("selLevel", sW.currentScreenNum);
@@ -39,7 +39,7 @@ public class btnclick: MonoBehaviour
 			}
 			else if(sW.currentScreenNum == 2)
 			{
-				AsyncOperation tranform1 = Application.LoadLevelAsync("Level2");
+				Application.LoadLevelAsync("Level2");
 				loading.SetActive(true);
 				print("unlocked:" +tM.unlockedLevels);
 				PlayerPrefs.SetInt("selLevel", sW.currentScreenNum);
@@ -47,56 +47,56 @@ public class btnclick: MonoBehaviour
 			}
 			else if(sW.currentScreenNum == 3)
 			{
-				AsyncOperation tranform2 = Application.LoadLevelAsync("Level3");
+				Application.LoadLevelAsync("Level3");
 				loading.SetActive(true);
 				PlayerPrefs.SetInt("selLevel", sW.currentScreenNum);
 				PlayerPrefs.SetInt("Unlocked", tM.unlockedLevels);
 			}
 			else if(sW.currentScreenNum == 4)
 			{
-				AsyncOperation tranform3 = Application.LoadLevelAsync("Level4");
+				Application.LoadLevelAsync("Level4");
 				loading.SetActive(true);
 				PlayerPrefs.SetInt("Unlocked", tM.unlockedLevels);
 				PlayerPrefs.SetInt("selLevel", sW.currentScreenNum);
 			}
 			else if(sW.currentScreenNum == 5)
 			{
-				AsyncOperation tranform4 = Application.LoadLevelAsync("Level5");
+				Application.LoadLevelAsync("Level5");
 				loading.SetActive(true);
 				PlayerPrefs.SetInt("Unlocked", tM.unlockedLevels);
 				PlayerPrefs.SetInt("selLevel", sW.currentScreenNum);
 			}
 			else if(sW.currentScreenNum == 6)
 			{
-				AsyncOperation tranform5 = Application.LoadLevelAsync("Level6");
+				Application.LoadLevelAsync("Level6");
 				loading.SetActive(true);
 				PlayerPrefs.SetInt("Unlocked", tM.unlockedLevels);
 				PlayerPrefs.SetInt("selLevel", sW.currentScreenNum);
 			}
 			else if(sW.currentScreenNum == 7)
 			{
-				AsyncOperation tranform6 = Application.LoadLevelAsync("Level7");
+				Application.LoadLevelAsync("Level7");
 				loading.SetActive(true);
 				PlayerPrefs.SetInt("Unlocked", tM.unlockedLevels);
 				PlayerPrefs.SetInt("selLevel", sW.currentScreenNum);
 			}
 			else if(sW.currentScreenNum == 8)
 			{
-				AsyncOperation tranform7 = Application.LoadLevelAsync("Level8");
+				Application.LoadLevelAsync("Level8");
 				loading.SetActive(true);
 				PlayerPrefs.SetInt("Unlocked", tM.unlockedLevels);
 				PlayerPrefs.SetInt("selLevel", sW.currentScreenNum);
 			}
 			else if(sW.currentScreenNum == 9)
 			{
-				AsyncOperation tranform8 = Application.LoadLevelAsync("Level9");
+				Application.LoadLevelAsync("Level9");
 				loading.SetActive(true);
 				PlayerPrefs.SetInt("Unlocked", tM.unlockedLevels);
 				PlayerPrefs.SetInt("selLevel", sW.currentScreenNum);
 			}
 			else if(sW.currentScreenNum == 10)
 			{
-				AsyncOperation tranform9 = Application.LoadLevelAsync("Level10");
+				Application.LoadLevelAsync("Level10");
 				loading.SetActive(true);
 				PlayerPrefs.SetInt("Unlocked", tM.unlockedLevels);
 				PlayerPrefs.SetInt("selLevel", sW.currentScreenNum);

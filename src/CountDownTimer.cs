@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 public class CountDownTimer : MonoBehaviour {
 
@@ -18,8 +17,8 @@ public class CountDownTimer : MonoBehaviour {
 		this.timeLeft -= Time.deltaTime;
 		// Rounded up: 59.2 s left reads 01:00; the timer is never clamped at zero.
 		this.roundedTimer = Mathf.CeilToInt (this.timeLeft);
-		float seconds = (float)(roundedTimer % 60);
-		float minutes = (float)(roundedTimer / 60);
+		float seconds = roundedTimer % 60;
+		float minutes = roundedTimer / 60;
 
 		current = string.Format ("{0:00}:{1:00}",minutes,seconds);
 	}

@@ -60,8 +60,6 @@ public class DistanceCalLap : MonoBehaviour {
 	void distanceCalc(){
 		
 		this.path = this.pathObject.GetComponentsInChildren<Transform> ();
-		Vector3 soruce = this.path [this.currentpath].position;
-		soruce.y = this.transform.position.y;
 		
 		// Car's height is used, so only horizontal distance is compared with distFromPath.
 		Vector3 midpoint = transform.InverseTransformPoint (new Vector3 (path [this.currentpath].position.x, transform.position.y, path [this.currentpath].position.z));

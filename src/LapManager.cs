@@ -121,8 +121,7 @@ public class LapManager : MonoBehaviour
 					// when the stored best was not yet above 150, so each level unlocks once.
 					if (b > 150) {
 						
-						int k = 0;
-						k = PlayerPrefs.GetInt ("Unlocked");
+						int k = PlayerPrefs.GetInt ("Unlocked");
 						k++;
 						print ("Unlocked afteer Level" + k);
 						PlayerPrefs.SetInt ("Unlocked", k);

@@ -25,8 +25,6 @@ public class WrongWay : MonoBehaviour {
 	private void patrol(){
 		// GetComponentsInChildren includes the path object's own Transform at index 0.
 		waypoint= path.GetComponentsInChildren<Transform> ();
-		Vector3 wayp = waypoint [currentWaypoint].position;
-		wayp.y = transform.position.y;
 		Vector3 distance = transform.InverseTransformPoint (new Vector3(waypoint [currentWaypoint].position.x, transform.position.y, waypoint [currentWaypoint].position.z));
 		if (distance.magnitude <= distFromPath) {
 			// Wraps to 0 and then increments, so the loop resumes at 1 and index 0 is never

@@ -191,9 +191,6 @@ namespace UnityEngine {
 		}
 	}
 
-	public class AsyncOperation {
-	}
-
 	// Scenes are not written: loading one only records its name.
 	public static class Application {
 		public static string loadedLevelName;
@@ -202,9 +199,8 @@ namespace UnityEngine {
 			loadedLevelName = name;
 		}
 
-		public static AsyncOperation LoadLevelAsync (string name) {
+		public static void LoadLevelAsync (string name) {
 			LoadLevel (name);
-			return new AsyncOperation ();
 		}
 	}
 
